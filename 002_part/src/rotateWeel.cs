@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class rotateWeel : MonoBehaviour
+{
+	public Quaternion rot ;
+
+	public float r ;
+	public float h ;
+	// Use this for initialization
+	public virtual void Start()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	public virtual void Update()
+	{
+		
+		transform.RotateAroundLocal(new Vector3(0,0,1), Time.deltaTime * -20);
+		// This local r hides the public field r, which is never set.
+		float r = Time.timeSinceLevelLoad;
+		// Three small sine waves give a wobble around 0.05, staying within 0.044 to 0.056.
+		h = (Mathf.Sin(r*8)*0.003f) + (Mathf.Sin(r*20)*0.002f) + (Mathf.Sin(r*50)*0.001f) + 0.05f;
+		Vector3 pos = transform.localPosition;
+		pos.y = h;
+		transform.localPosition = pos;
+
+	}
+}
