@@ -92,7 +92,7 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode code) => key == code;
 	}
 
-	public class Texture { public string name; }
+	public class Texture { public string name; public override string ToString() => name; }
 
 	public class GUIStyle { public int fontSize; }
 
@@ -105,7 +105,7 @@ namespace UnityEngine
 		internal static List<string> screen = new List<string>();
 		internal static bool clicks;
 
-		public static void DrawTexture(Rect position, Texture image) => screen.Add($"DrawTexture {image.name} {position}");
+		public static void DrawTexture(Rect position, Texture image) => screen.Add($"DrawTexture {image} {position}");
 		public static void Label(Rect position, string text) => screen.Add($"Label {text} {position}");
 		public static void Label(Rect position, string text, GUIStyle style) => Label(position, text);
 		public static bool Button(Rect position, Texture image, GUIStyle style) => Button(position, image.name);
