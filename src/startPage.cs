@@ -35,15 +35,10 @@ public class startPage : MonoBehaviour
         if (Screen.height < minValue)
             minValue = Screen.height;
 
-        int divider = 0;
-
         // Throws if the logo object was not found in Start, and runs every GUI event.
         Vector3 pos = logo.transform.position;
-        pos.x = divider;
-        logo.transform.position = pos;
-        float posDiv = (0.6f);
-        pos = logo.transform.position;
-        pos.y = posDiv;
+        pos.x = 0;
+        pos.y = 0.6f;
         logo.transform.position = pos;
 
 
@@ -51,9 +46,6 @@ public class startPage : MonoBehaviour
         float remapSize = minValue * 0.4f;
         Rect inset = logo.guiTexture.pixelInset;
         inset.width = remapSize;
-        logo.guiTexture.pixelInset = inset;
-        remapSize = minValue * 0.4f;
-        inset = logo.guiTexture.pixelInset;
         inset.height = remapSize;
         logo.guiTexture.pixelInset = inset;
 
