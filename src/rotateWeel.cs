@@ -18,10 +18,9 @@ public class rotateWeel : MonoBehaviour
 	{
 		
 		transform.RotateAroundLocal(new Vector3(0,0,1), Time.deltaTime * -20);
-		// This local r hides the public field r, which is never set.
-		float r = Time.timeSinceLevelLoad;
+		float time = Time.timeSinceLevelLoad;
 		// Three small sine waves give a wobble around 0.05, staying within 0.044 to 0.056.
-		h = (Mathf.Sin(r*8)*0.003f) + (Mathf.Sin(r*20)*0.002f) + (Mathf.Sin(r*50)*0.001f) + 0.05f;
+		h = (Mathf.Sin(time*8)*0.003f) + (Mathf.Sin(time*20)*0.002f) + (Mathf.Sin(time*50)*0.001f) + 0.05f;
 		Vector3 pos = transform.localPosition;
 		pos.y = h;
 		transform.localPosition = pos;
