@@ -52,7 +52,8 @@ while (!Application.quitting && (line = Console.ReadLine()) != null)
 			PlayerLoop.Frame();
 			break;
 		case "pause":
-			PlayerLoop.Send(PlayerLoop.components, "OnApplicationPause", true);
+		case "resume":
+			PlayerLoop.Send(PlayerLoop.components, "OnApplicationPause", words[0] == "pause");
 			break;
 		case "screen":
 			Screen.width = int.Parse(words[1]);

@@ -24,9 +24,9 @@ public class AndroidEscape : MonoBehaviour
 				Application.Quit();
 	}
 	
-	public virtual void OnApplicationPause()
+	public virtual void OnApplicationPause(bool paused)
 	{
-        // Quits whenever the app is paused or resumed, since the pause flag is not checked.
-        Application.Quit();
+		if(paused)
+			Application.Quit();
 	}
 }

@@ -69,7 +69,7 @@ public class JobTests
 	[Fact]
 	public void KeysAreIgnoredOffAndroidAndPausingQuits()
 	{
-		string output = Run("key Escape\nkey Menu\nshow\npause\nshow\n");
+		string output = Run("resume\nkey Escape\nkey Menu\nshow\npause\nshow\n");
 		Assert.Single(Regex.Matches(output, "^Wheel ", RegexOptions.Multiline));
 		Assert.EndsWith("\nQuit\n", output);
 	}
